@@ -73,7 +73,7 @@ namespace tTagSearch.Tag
 								//to be : http://image.kyobobook.co.kr/newimages/music/large/020/9002750730758.jpg
 								string imageUrl = (string)itemcol["imageUrl"].GetValue();
 								if( !string.IsNullOrWhiteSpace(imageUrl) ) {									
-									imageUrl = imageUrl.Replace("http://image.kyobobook.com/mimages/newimages/music/midi","http://image.kyobobook.co.kr/newimages/music/large");									
+									imageUrl = imageUrl.Replace("http://image.kyobobook.com/mimages/newimages/music/midi_","http://image.kyobobook.co.kr/newimages/music/large/").Replace(".gif", ".jpg");									
 									Artwork = getAtrworkImage( imageUrl );
 									if( null != Artwork)
 										return true;
