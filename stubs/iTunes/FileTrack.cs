@@ -10,7 +10,7 @@ namespace iTunesLib
     {
         private string _name, _album, _artist, _comment, _composer, _genre, _grouping, _location, _lyrics, _albumArtist;
         private int _discNumber, _trackNumber, _year;
-        private readonly ArtworkCollection _artwork;
+        internal readonly ArtworkCollection Artworks;
 
         public FileTrack(string location, string name, string artist, string album)
         {
@@ -18,7 +18,7 @@ namespace iTunesLib
             _name = name;
             _artist = artist;
             _album = album;
-            _artwork = new ArtworkCollection(this);
+            Artworks = new ArtworkCollection(this);
         }
 
         internal void Print(string member, object value)
@@ -62,13 +62,13 @@ namespace iTunesLib
 
         public IITArtworkCollection Artwork
         {
-            get { return _artwork; }
+            get { return Artworks; }
         }
 
         public IITArtwork AddArtworkFromFile(string filePath)
         {
-            Artwork artwork = new Artwork(_artwork, File.ReadAllBytes(filePath));
-            _artwork.Items.Add(artwork);
+            Artwork artwork = new Artwork(Artworks, File.ReadAllBytes(filePath));
+            Artworks.Items.Add(artwork);
             Print("Artwork", "added (" + artwork.Data.Length + " bytes)");
             return artwork;
         }
