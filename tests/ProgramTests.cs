@@ -94,7 +94,7 @@ namespace Tests
         public void SyncWritesFoundValuesAndKeepsSetLyrics()
         {
             WriteConfig("[tTunes]\nisLyrics=true\nisTag=true\nisArtwork=true\n");
-            FileTrack[] tracks = Select("garden.mp3\t봄날의 정원\t하늘소리\t첫 번째 계절", "harbor.mp3\t\t\t", "unknown.mp3\tLost Signal\tNobody Known\tEmpty Rooms");
+            FileTrack[] tracks = Select("garden.mp3\t봄날의 정원\t하늘소리\t첫 번째 계절", "harbor.mp3\t\t\t", "unknown.mp3\tLost Signal\tNobody Known\tEmpty Rooms", "missing.mp3\tGone\t\t");
             tracks[0].Lyrics = "kept";
 
             MainForm main = new MainForm();
@@ -121,10 +121,12 @@ namespace Tests
             Assert.Empty(tracks[2].Artworks.Items);
 
             ListView list = Field<ListView>(main, "listView_Track");
-            Assert.Equal(3, list.Items.Count);
+            Assert.Equal(4, list.Items.Count);
             Assert.Equal("Paper Lanterns", list.Items[1].Text);
             Assert.Equal(System.Drawing.Color.Black, list.Items[1].ForeColor);
             Assert.Equal(System.Drawing.Color.Red, list.Items[2].ForeColor);
+            Assert.Equal("파일없음", list.Items[3].SubItems[3].Text);
+            Assert.Null(tracks[3].Composer);
             Assert.Equal(tTunes.Properties.Resources.String_ButtonSync_Default, Field<ToolStripButton>(main, "toolStripButton_Sync").Text);
             main.Close();
         }

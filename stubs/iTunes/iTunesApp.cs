@@ -2,8 +2,8 @@
 // program. The selection comes from a library file named by the ITUNES_LIBRARY environment
 // variable, one selected track a line, tab-separated: file path, name, artist, album; a relative
 // path is taken from the library file's folder. Without the variable, creating iTunesApp fails as
-// it does when iTunes isn't running. The file is read once per process and what the program writes
-// is kept in memory for as long as the program runs.
+// it does when iTunes isn't running. A library file is read once per process, and what the program
+// writes is kept in memory for as long as the program runs.
 using System;
 using System.Collections.Generic;
 using System.IO;
