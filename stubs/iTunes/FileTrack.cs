@@ -48,16 +48,7 @@ namespace iTunesLib
 
         public string KindAsString
         {
-            get
-            {
-                switch (Path.GetExtension(_location).ToLowerInvariant())
-                {
-                    case ".mp3": return "MPEG audio file";
-                    case ".m4a": return "AAC audio file";
-                    case ".wav": return "WAV audio file";
-                    default: return string.Empty;
-                }
-            }
+            get { return Path.GetExtension(_location).ToLowerInvariant() == ".mp3" ? "MPEG audio file" : string.Empty; }
         }
 
         public IITArtworkCollection Artwork
