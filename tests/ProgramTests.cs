@@ -93,9 +93,13 @@ namespace Tests
         [Fact]
         public void SyncWritesFoundValuesAndKeepsSetLyrics()
         {
-            WriteConfig("[tTunes]\nisLyrics=true\nisTag=true\nisArtwork=true\n");
+            WriteConfig("[tTunes]\nisLyrics=true\nisTag=true\nisArtwork=true\nisArtworkOverwrite=true\n");
             FileTrack[] tracks = Select("garden.mp3\t봄날의 정원\t하늘소리\t첫 번째 계절", "harbor.mp3\t\t\t", "unknown.mp3\tLost Signal\tNobody Known\tEmpty Rooms", "missing.mp3\tGone\t\t");
             tracks[0].Lyrics = "kept";
+            // Two smaller covers, both replaced by the one found.
+            byte[] small = File.ReadAllBytes(Path.Combine(SearchTests.Root(), "stubs", "server", "covers", "9788900000017.png"));
+            tracks[1].Artworks.Items.Add(new iTunesLib.Artwork(tracks[1].Artworks, small));
+            tracks[1].Artworks.Items.Add(new iTunesLib.Artwork(tracks[1].Artworks, small));
 
             MainForm main = new MainForm();
             main.Show();

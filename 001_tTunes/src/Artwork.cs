@@ -29,8 +29,11 @@ namespace tTunes
                         {
                             artwork.SaveArtworkToFile(filepath);
                             img = File.Open(filepath, FileMode.Open);
-                            Image imgRet = Image.FromStream((Stream)img);
-                            images.Add(imgRet);
+                            // A copy, as the image needs its stream, which is closed below.
+                            using (Image imgRet = Image.FromStream((Stream)img))
+                            {
+                                images.Add(new Bitmap(imgRet));
+                            }
                         }
                         catch
                         {
@@ -85,9 +88,10 @@ namespace tTunes
                 IITArtworkCollection coll = iTrunesTrack.Artwork;
                 if (coll.Count > 0)
                 {
-                    foreach (IITArtwork artwork in coll)
+                    // From the last to the first, as each delete shifts the ones after it.
+                    for (int i = coll.Count; i > 0; i--)
                     {
-                        artwork.Delete();
+                        coll[i].Delete();
                     }
                     // Runs only when at least one picture was deleted.
                     iTrunesTrack.UpdateInfoFromFile();
@@ -102,7 +106,7 @@ namespace tTunes
                 IITArtworkCollection coll = iTrunesTrack.Artwork;
                 if (coll.Count > 0)
                 {
-                    return coll[0].IsDownloadedArtwork;
+                    return coll[1].IsDownloadedArtwork;
                 }
             }
             catch { }

@@ -93,11 +93,15 @@ namespace iTunesLib
         }
 
         /// <summary>
-        /// Enumerates a copy, so that Delete may be called on each artwork in a foreach.
+        /// Enumerates the live collection by position, as iTunes does: an artwork deleted during
+        /// the enumeration shifts the ones after it down.
         /// </summary>
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return Items.ToArray().GetEnumerator();
+            for (int i = 0; i < Items.Count; i++)
+            {
+                yield return Items[i];
+            }
         }
     }
 

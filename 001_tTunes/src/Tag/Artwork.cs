@@ -110,9 +110,10 @@ namespace tTunes.Tag
                 if (c.Count > 0)
                 {
 
-                    foreach (IITArtwork a in c)
+                    // From the last to the first, as each delete shifts the ones after it.
+                    for (int i = c.Count; i > 0; i--)
                     {
-                        a.Delete();
+                        c[i].Delete();
                     }
                     iTrunesTrack.UpdateInfoFromFile();
                     
