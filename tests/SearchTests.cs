@@ -56,7 +56,13 @@ namespace Tests
         [Fact]
         public void Mp3AudioStartSkipsId3v2Header()
         {
-            Assert.Equal(336, Mp3.Create(Sample("harbor.mp3"), false).AudioStart);
+            Assert.Equal(335, Mp3.Create(Sample("harbor.mp3"), false).AudioStart);
+            // A 511-byte tag: size bytes 00 00 03 7F, whose lowest repacked byte is 255.
+            string large = Path.GetTempFileName();
+            byte[] data = new byte[600];
+            new byte[] { 73, 68, 51, 3, 0, 0, 0, 0, 3, 0x7F }.CopyTo(data, 0);
+            File.WriteAllBytes(large, data);
+            Assert.Equal(521, Mp3.Create(large, false).AudioStart);
             Mp3 plain = Mp3.Create(Sample("garden.mp3"), false);
             Assert.Equal(0, plain.AudioStart);
             Assert.True(plain.hasID3v1);

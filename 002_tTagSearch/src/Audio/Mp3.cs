@@ -77,7 +77,7 @@ namespace tTagSearch.Audio
 					aInt[1] = aChr[1]>> 2 & 0x1F | (aChr[0] & 0x7) << 5;
 					aInt[0] = aChr[0]>> 3 & 0x0F;
 					
-					ulong aulong = 10 + (ulong)aInt[3] | (ulong)aInt[2] << 8 | (ulong)aInt[1] << 16 | (ulong)aInt[0] << 24;
+					ulong aulong = 10 + ((ulong)aInt[3] | (ulong)aInt[2] << 8 | (ulong)aInt[1] << 16 | (ulong)aInt[0] << 24);
 					
 					ulong ulw = (ulong)aChr[0] << 21 | (ulong)aChr[1] << 14 | (ulong)aChr[2] << 7 | aChr[0];  
 					ulw += 10;	/* If we skip the size of the ID3 tag, we should have the location of the MPG headers */
@@ -94,7 +94,6 @@ namespace tTagSearch.Audio
 							_AudioStart++;
 						}
 					}
-					_AudioStart++; ;
 				}
 				else
 				{

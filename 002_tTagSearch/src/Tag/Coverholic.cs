@@ -29,7 +29,7 @@ namespace tTagSearch.Tag
 			try{
 				string parameters = string.Empty;
 				parameters  += "?page=1&opt=artist";
-				parameters  += "&sch=" + Artist;
+				parameters  += "&sch=" + Uri.EscapeDataString( Artist );
 				
 				Tools.Http http   = Tools.Http.Create("http://coverholic.com");
 				http.LocalPath = "/";

@@ -21,14 +21,14 @@ namespace tTagSearch.Tag
 		}
 		
 		/// <summary>
-		/// Queries lyrics by artist and title; values are appended unencoded.
+		/// Queries lyrics by artist and title; values are URL-escaped.
 		/// </summary>
 		public bool searchLyricsByTitle()
 		{
 			try{
 				string parameters = "?";
-				parameters += "singer2=" + Artist;
-				parameters += "&title2=" + Title;
+				parameters += "singer2=" + Uri.EscapeDataString( Artist );
+				parameters += "&title2=" + Uri.EscapeDataString( Title );
 				
 				Tools.Http http = Tools.Http.Create("http://gasazip.com");
 				http.LocalPath  = "/view.html";

@@ -114,11 +114,11 @@ namespace tTagSearch.Tag
 			}
 			try{
 				string parameters = string.Empty;
-				// Values are appended to the query string without URL encoding.
-				parameters 	+=  "?title="     + Title;
-				parameters 	+=  "&album="     + Album;
-				parameters 	+=  "&artist="    + Artist;
-				parameters 	+=  "&file_name=" + FileName;
+				// Values are URL-escaped into the query string.
+				parameters 	+=  "?title="     + Uri.EscapeDataString( Title );
+				parameters 	+=  "&album="     + Uri.EscapeDataString( Album );
+				parameters 	+=  "&artist="    + Uri.EscapeDataString( Artist );
+				parameters 	+=  "&file_name=" + Uri.EscapeDataString( FileName );
 				parameters 	+=  "&searchkey=";
 				parameters 	+=  "&file_key="  + CheckSum;
 				
@@ -142,10 +142,10 @@ namespace tTagSearch.Tag
 				string parameters = string.Empty;
 				parameters 	+=  "?cmd=find_get_lyrics";
 				parameters 	+=  "&file_key="  + CheckSum;
-				parameters 	+=  "&file_name=" + FileName;
-				parameters 	+=  "&title="     + Title;
-				parameters 	+=  "&artist="    + Artist;
-				parameters 	+=  "&album="     + Album;
+				parameters 	+=  "&file_name=" + Uri.EscapeDataString( FileName );
+				parameters 	+=  "&title="     + Uri.EscapeDataString( Title );
+				parameters 	+=  "&artist="    + Uri.EscapeDataString( Artist );
+				parameters 	+=  "&album="     + Uri.EscapeDataString( Album );
 				parameters 	+=  "&from=gomaudio_local";
 				
 				Http http = Http.Create("http://newlyrics.gomtv.com");

@@ -28,8 +28,8 @@ namespace tTagSearch.Tag
 				string parameters = string.Empty;
 				
 				parameters  += "/";
-				// Artist and album are joined by a space into the search path, unencoded.
-				parameters  += Artist + " " + Album;
+				// Artist and album are joined by a space into the search path, escaped.
+				parameters  += Uri.EscapeDataString( Artist + " " + Album );
 				parameters  += "?orderClick=mA2";
 				
 				Http http   = Http.Create("http://m.kyobobook.com");

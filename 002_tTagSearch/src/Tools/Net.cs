@@ -35,6 +35,8 @@ namespace tTagSearch.Tools
 					break;
 				}
 			}			
+			collection.Dispose();
+			objectSearcher.Dispose();
 			return macaddress;
 		}
 		
@@ -64,6 +66,8 @@ namespace tTagSearch.Tools
 					break;
 				}
 			}			
+			collection.Dispose();
+			objectSearcher.Dispose();
 			return ipaddress;
 		}
 	}
