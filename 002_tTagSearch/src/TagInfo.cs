@@ -192,7 +192,7 @@ namespace tTagSearch
 		/// <summary>
 		/// Downloads an image, returning null on any failure instead of throwing.
 		/// </summary>
-		public byte[] getAtrworkImage( string ArtworkUrl )
+		public byte[] getArtworkImage( string ArtworkUrl )
 		{
 			try{
 				if( !string.IsNullOrWhiteSpace( ArtworkUrl) ) {

@@ -74,7 +74,7 @@ namespace tTagSearch.Tag
 								string imageUrl = (string)itemcol["imageUrl"].GetValue();
 								if( !string.IsNullOrWhiteSpace(imageUrl) ) {									
 									imageUrl = imageUrl.Replace("http://image.kyobobook.com/mimages/newimages/music/midi_","http://image.kyobobook.co.kr/newimages/music/large/").Replace(".gif", ".jpg");									
-									Artwork = getAtrworkImage( imageUrl );
+									Artwork = getArtworkImage( imageUrl );
 									if( null != Artwork)
 										return true;
 								}

@@ -178,7 +178,7 @@ namespace tTagSearch.Tag
 						Album  = childNode.Attributes["album"].Value;
 						Genre  = childNode.Attributes["genname"].Value;
 						string imgurl = childNode.Attributes["image"].Value;
-						Artwork = getAtrworkImage( imgurl );
+						Artwork = getArtworkImage( imgurl );
 						// Track and year are set only when the text is all digits, e.g.
 						// tracknum="1" gives 1.
 						if( Utils.IsNumber( childNode.Attributes["tracknum"].Value) ) {
@@ -194,7 +194,7 @@ namespace tTagSearch.Tag
 						LyricsList.Add( lyrics );     	
 						
 						string artwork = childNode.Attributes["image"].Value;
-						Artwork = getAtrworkImage( artwork );
+						Artwork = getArtworkImage( artwork );
 						return true;
 					}
 				}

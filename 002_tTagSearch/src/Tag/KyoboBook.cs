@@ -79,7 +79,7 @@ namespace tTagSearch.Tag
 									// Rewrites the small mobile image path to the large image
 									// path, as in the example above.
 									imageUrl = imageUrl.Replace("http://image.kyobobook.com/mimages/newimages/music/midi_","http://image.kyobobook.co.kr/newimages/music/large/").Replace(".gif", ".jpg");									
-									Artwork = getAtrworkImage( imageUrl );
+									Artwork = getArtworkImage( imageUrl );
 									if( null != Artwork)
 										return true;
 								}

@@ -162,8 +162,8 @@ namespace tTagSearch.Tools
 				// HTTP error statuses, timeouts and DNS failures become null; other network errors
 				// are rethrown.
 				if( we.Status == WebExceptionStatus.ProtocolError) {
-					HttpWebResponse errResquest = we.Response as HttpWebResponse;
-					if( null != errResquest && errResquest.StatusCode != HttpStatusCode.OK ) {
+					HttpWebResponse errResponse = we.Response as HttpWebResponse;
+					if( null != errResponse && errResponse.StatusCode != HttpStatusCode.OK ) {
 						return null;
 					}
 				}else if( we.Status == WebExceptionStatus.Timeout ) {
@@ -225,8 +225,8 @@ namespace tTagSearch.Tools
 				return sr.ReadToEnd().Trim();
 			} catch (WebException we) {				
 				if( we.Status == WebExceptionStatus.ProtocolError) {
-					HttpWebResponse errResquest = we.Response as HttpWebResponse;
-					if( null != errResquest && errResquest.StatusCode != HttpStatusCode.OK ) {
+					HttpWebResponse errResponse = we.Response as HttpWebResponse;
+					if( null != errResponse && errResponse.StatusCode != HttpStatusCode.OK ) {
 						return null;
 					}
 				} else if( we.Status == WebExceptionStatus.Timeout ) {
@@ -295,8 +295,8 @@ namespace tTagSearch.Tools
 				}
 			} catch (WebException we) {			
 				if( we.Status == WebExceptionStatus.ProtocolError) {
-					HttpWebResponse errResquest = we.Response as HttpWebResponse;
-					if( null != errResquest && errResquest.StatusCode != HttpStatusCode.OK ) {
+					HttpWebResponse errResponse = we.Response as HttpWebResponse;
+					if( null != errResponse && errResponse.StatusCode != HttpStatusCode.OK ) {
 						return null;
 					}
 				} else if( we.Status == WebExceptionStatus.Timeout ) {
