@@ -8,7 +8,7 @@ namespace tTunes
 {
     class Artwork
     {
-        public static List<Image> getiTunesCoverArt(IITFileOrCDTrack iTrunesTrack)
+        public static List<Image> getiTunesCoverArt(IITFileOrCDTrack iTunesTrack)
         {
             List<Image> images = new List<Image>();
             // The placeholder is added first, so a failure before Clear still returns one image.
@@ -18,7 +18,7 @@ namespace tTunes
             {
                 string filepath = Path.GetTempPath() + "\\artwork.tmp";
 
-                IITArtworkCollection coll = iTrunesTrack.Artwork;
+                IITArtworkCollection coll = iTunesTrack.Artwork;
                 if (coll.Count > 0)
                 {
                     images.Clear();
@@ -81,11 +81,11 @@ namespace tTunes
                 throw;
             }
         }
-        public static void deleteiTunesCoverArt(IITFileOrCDTrack iTrunesTrack)
+        public static void deleteiTunesCoverArt(IITFileOrCDTrack iTunesTrack)
         {
             try
             {
-                IITArtworkCollection coll = iTrunesTrack.Artwork;
+                IITArtworkCollection coll = iTunesTrack.Artwork;
                 if (coll.Count > 0)
                 {
                     // From the last to the first, as each delete shifts the ones after it.
@@ -94,16 +94,16 @@ namespace tTunes
                         coll[i].Delete();
                     }
                     // Runs only when at least one picture was deleted.
-                    iTrunesTrack.UpdateInfoFromFile();
+                    iTunesTrack.UpdateInfoFromFile();
                 }
             }
             catch { }
         }
-        public static bool isDonloadiTunesCoverArt(IITFileOrCDTrack iTrunesTrack)
+        public static bool isDownloadiTunesCoverArt(IITFileOrCDTrack iTunesTrack)
         {
             try
             {
-                IITArtworkCollection coll = iTrunesTrack.Artwork;
+                IITArtworkCollection coll = iTunesTrack.Artwork;
                 if (coll.Count > 0)
                 {
                     return coll[1].IsDownloadedArtwork;

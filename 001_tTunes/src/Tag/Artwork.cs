@@ -14,7 +14,7 @@ namespace tTunes.Tag
         /// Returns the track's first artwork. When alwaysReturn is true, a track with no artwork or
         /// a failed read gives the img_noArtwork placeholder instead of null.
         /// </summary>
-        public static Image getiTunesCoverArt(IITFileOrCDTrack iTrunesTrack, bool alwaysReturn)
+        public static Image getiTunesCoverArt(IITFileOrCDTrack iTunesTrack, bool alwaysReturn)
         {
 
             Stream strm = null;
@@ -30,7 +30,7 @@ namespace tTunes.Tag
                 // Uses the same fixed temp file as saveArtwork, so the two must not run at the
                 // same time.
                 string path = System.IO.Path.GetTempPath() + "\\artwork.tmp";
-                IITArtworkCollection c = iTrunesTrack.Artwork;
+                IITArtworkCollection c = iTunesTrack.Artwork;
 
                 if (c.Count > 0)
                 {
@@ -100,12 +100,12 @@ namespace tTunes.Tag
         /// Deletes every artwork on the track, then has iTunes reread the file's tags. Nothing
         /// happens when the track has no artwork.
         /// </summary>
-        public static void deleteiTunesCoverArt(IITFileOrCDTrack iTrunesTrack)
+        public static void deleteiTunesCoverArt(IITFileOrCDTrack iTunesTrack)
         {
            
             try
             {
-                IITArtworkCollection c = iTrunesTrack.Artwork;
+                IITArtworkCollection c = iTunesTrack.Artwork;
 
                 if (c.Count > 0)
                 {
@@ -115,7 +115,7 @@ namespace tTunes.Tag
                     {
                         c[i].Delete();
                     }
-                    iTrunesTrack.UpdateInfoFromFile();
+                    iTunesTrack.UpdateInfoFromFile();
                     
                 }
 
@@ -130,11 +130,11 @@ namespace tTunes.Tag
         /// <summary>
         /// Checks only the first artwork. Returns false when the track has none.
         /// </summary>
-        public static bool isDownloadiTunesCoverArt(IITFileOrCDTrack iTrunesTrack)
+        public static bool isDownloadiTunesCoverArt(IITFileOrCDTrack iTunesTrack)
         {
             try
             {
-                IITArtworkCollection c = iTrunesTrack.Artwork;
+                IITArtworkCollection c = iTunesTrack.Artwork;
 
                 if (c.Count > 0)
                 {

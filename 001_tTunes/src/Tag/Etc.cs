@@ -7,31 +7,31 @@ namespace tTunes.Tag
         /// <summary>
         /// Blanks five text fields, then reloads info from the file.
         /// </summary>
-        public static void CleanTag(iTunesLib.IITFileOrCDTrack iTrunesTrack)
+        public static void CleanTag(iTunesLib.IITFileOrCDTrack iTunesTrack)
         {
-            iTrunesTrack.AlbumArtist = string.Empty;
-            iTrunesTrack.Composer = string.Empty;
-            iTrunesTrack.Grouping = string.Empty;
-            iTrunesTrack.Comment = string.Empty;
-            iTrunesTrack.Genre = string.Empty;
-            iTrunesTrack.UpdateInfoFromFile();
+            iTunesTrack.AlbumArtist = string.Empty;
+            iTunesTrack.Composer = string.Empty;
+            iTunesTrack.Grouping = string.Empty;
+            iTunesTrack.Comment = string.Empty;
+            iTunesTrack.Genre = string.Empty;
+            iTunesTrack.UpdateInfoFromFile();
         }
 
         /// <summary>
         /// Returns true only when both writes succeed, so it has no lasting effect on a writable
         /// track.
         /// </summary>
-        public static bool isModify(iTunesLib.IITFileOrCDTrack iTrunesTrack)
+        public static bool isModify(iTunesLib.IITFileOrCDTrack iTunesTrack)
         {
             try
             {
-                string tmp = iTrunesTrack.Composer;
+                string tmp = iTunesTrack.Composer;
                 // Writing an empty Composer and restoring it probes whether the track accepts
                 // edits; a throw from either write makes this return false.
-                iTrunesTrack.Composer = string.Empty;
+                iTunesTrack.Composer = string.Empty;
 
                 if (tmp != null) {
-                    iTrunesTrack.Composer = tmp;
+                    iTunesTrack.Composer = tmp;
                 }
                 
                 return true;
@@ -39,14 +39,14 @@ namespace tTunes.Tag
             catch { return false; }
         }
 
-        public static bool isFileExist(iTunesLib.IITFileOrCDTrack iTrunesTrack)
+        public static bool isFileExist(iTunesLib.IITFileOrCDTrack iTunesTrack)
         {
             try
             {
                 // Null or whitespace Location counts as no file; any exception also yields false.
-                if (!string.IsNullOrWhiteSpace(iTrunesTrack.Location))
+                if (!string.IsNullOrWhiteSpace(iTunesTrack.Location))
                 {
-                    FileInfo file = new FileInfo(iTrunesTrack.Location);
+                    FileInfo file = new FileInfo(iTunesTrack.Location);
                     if (file.Exists == true) { 
                         return true;
                     }
