@@ -12,7 +12,7 @@ namespace tTunes
         {
             List<Image> images = new List<Image>();
             // The placeholder is added first, so a failure before Clear still returns one image.
-            images.Add((Image) tTunes.Properties.Resources.img_noArtwork);
+            images.Add(tTunes.Properties.Resources.img_noArtwork);
 
             try
             {
@@ -30,7 +30,7 @@ namespace tTunes
                             artwork.SaveArtworkToFile(filepath);
                             img = File.Open(filepath, FileMode.Open);
                             // A copy, as the image needs its stream, which is closed below.
-                            using (Image imgRet = Image.FromStream((Stream)img))
+                            using (Image imgRet = Image.FromStream(img))
                             {
                                 images.Add(new Bitmap(imgRet));
                             }
@@ -54,7 +54,7 @@ namespace tTunes
                 // This restores the placeholder when every picture failed to load, so callers
                 // always get at least one image.
                 if (images.Count == 0)
-                    images.Add((Image) tTunes.Properties.Resources.img_noArtwork);
+                    images.Add(tTunes.Properties.Resources.img_noArtwork);
             }
             catch { }
                 

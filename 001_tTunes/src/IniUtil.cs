@@ -34,7 +34,7 @@ namespace tTunes
         public iniUtil()
         {
             System.IO.FileInfo file = new System.IO.FileInfo(Application.ExecutablePath);
-            string exePath = file.Directory.FullName.ToString();
+            string exePath = file.Directory.FullName;
             string iniPath = @"\config.ini";
             this._iniFilePath = exePath + iniPath;
 

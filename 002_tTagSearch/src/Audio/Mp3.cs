@@ -78,9 +78,6 @@ namespace tTagSearch.Audio
 					aInt[0] = aChr[0]>> 3 & 0x0F;
 					
 					ulong aulong = 10 + ((ulong)aInt[3] | (ulong)aInt[2] << 8 | (ulong)aInt[1] << 16 | (ulong)aInt[0] << 24);
-					
-					ulong ulw = (ulong)aChr[0] << 21 | (ulong)aChr[1] << 14 | (ulong)aChr[2] << 7 | aChr[0];  
-					ulw += 10;	/* If we skip the size of the ID3 tag, we should have the location of the MPG headers */
 
 					_AudioStart = (int)aulong;
 					
