@@ -66,6 +66,10 @@ namespace Tests
             Mp3 plain = Mp3.Create(Sample("garden.mp3"), false);
             Assert.Equal(0, plain.AudioStart);
             Assert.True(plain.hasID3v1);
+            // No ID3v2 tag, first bytes no valid UTF-8: an MPEG-2 frame header.
+            string mpeg2 = Path.GetTempFileName();
+            File.WriteAllBytes(mpeg2, new byte[] { 0xFF, 0xF3, 0xA4, 0xC4, 0, 0, 0, 0, 0, 0 });
+            Assert.Equal(0, Mp3.Create(mpeg2, false).AudioStart);
         }
 
         [Fact]

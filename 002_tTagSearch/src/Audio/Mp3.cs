@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 
 namespace tTagSearch.Audio
 {
@@ -62,7 +63,7 @@ namespace tTagSearch.Audio
 			try{
 				
 				fileStream = new FileStream( _FilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 1024*1024*2);
-				fileReader = new BinaryReader(fileStream);
+				fileReader = new BinaryReader(fileStream, Encoding.GetEncoding("ISO-8859-1"));
 				string Header  = new string( fileReader.ReadChars(3) );
 				if( Header.Equals("ID3")) {					
 					// Skips version and flags to reach the 4 size bytes at offset 6.
